@@ -1,0 +1,24 @@
+using UnityEngine;
+
+public class AmazonAdsPersistentObject : MonoBehaviour
+{
+	public AmazonBannerPlacement amazonBannerPlacement = AmazonBannerPlacement.BOTTOM;
+
+	void Start()
+	{
+		if(PlayerPrefs.GetString("appstore") == "noAds")
+			return;
+		if(PlayerPrefs.GetString("appstore") != "amazon")
+			return;
+		if(PlayerPrefs.GetInt("playerMadeAPurchase") == 1)
+			return;
+
+		DontDestroyOnLoad(gameObject);
+
+		Debug.Log("################# Amazon ads ID: "+PlayerPrefs.GetString("amazon_amazonAdsID"));
+
+		EasyAmazonAdsManager.Init(PlayerPrefs.GetString("amazon_amazonAdsID"), AmazonBannerSize.AAdSize_320x50, amazonBannerPlacement, false, false);
+		EasyAmazonAdsManager.isFixedSize = true;
+		EasyAmazonAdsManager.ShowBanner();
+	}
+}

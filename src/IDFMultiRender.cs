@@ -1,0 +1,7 @@
+	/// <summary>
+	/// Returns a list of render data rather than a single batch.
+	/// </summary>
+	public interface IDFMultiRender
+	{
+		dfList<dfRenderData> RenderMultiple();
+	}

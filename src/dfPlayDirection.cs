@@ -1,0 +1,7 @@
+/// <summary>
+/// Forward is 0, the default.
+/// </summary>
+public enum dfPlayDirection
+{
+	Forward, Reverse
+}
