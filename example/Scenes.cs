@@ -118,7 +118,7 @@ public static class Scenes
 		platform.vertical = true;
 		var cars = Add<carRandomiser>("cars");
 		cars.carMats = new[] { new Material(), new Material() };
-		cars.colors = new[] { Color.red, Color.yellow, Color.white };
+		cars.colors = new[] { Color.red, Color.yellow };
 		var car = Add<train>("car", cars.gameObject);
 		car.trainModel = car.transform;
 		car.isCar = true;
