@@ -67,18 +67,11 @@ public class MenuTests : Play
 	public void NavigationLoadsItsScenes()
 	{
 		Stage(3);
-		Do("click restart");
-		Assert.Equal(4, Application.loadedLevel);
-		Do("click next");
-		Assert.Equal(5, Application.loadedLevel);
-		Do("key N");
-		Assert.Equal(6, Application.loadedLevel);
-		Do("click mainMenu_WIN");
-		Assert.Equal(1, Application.loadedLevel);
-		Do("click mainGame");
-		Assert.Equal(2, Application.loadedLevel);
-		Do("click mainMenu");
-		Assert.Equal(1, Application.loadedLevel);
+		foreach (var (command, level) in new[] { ("click restart", 4), ("click next", 5), ("key N", 6), ("click mainMenu_WIN", 1), ("click mainGame", 2), ("click mainMenu", 1) })
+		{
+			Do(command);
+			Assert.Equal(level, Application.loadedLevel);
+		}
 		PlayerPrefs.SetInt("stageIs", 20);
 		for (int n = 1; n <= 20; n++)
 		{
