@@ -5,6 +5,7 @@
 // The optional argument names the build's store (google, amazon, ios, noAds).
 using System;
 using System.Globalization;
+using System.Linq;
 using UnityEngine;
 
 public static class Host
@@ -116,8 +117,8 @@ public static class Host
 	static void Show()
 	{
 		Console.WriteLine("scene " + Application.loadedLevel + ", pain " + ThrowScript.pain.ToString(CultureInfo.InvariantCulture));
-		foreach (var o in Engine.objects)
-			foreach (var control in o.activeInHierarchy ? o.GetComponents<dfControl>() : new dfControl[0])
+		foreach (var o in Engine.objects.Where(o => o.activeInHierarchy))
+			foreach (var control in o.GetComponents<dfControl>())
 			{
 				var state = (control.IsVisible ? "visible" : "hidden") + ", " + (control.IsEnabled ? "enabled" : "disabled") + ", opacity " + control.Opacity.ToString("0.##", CultureInfo.InvariantCulture);
 				if (control is dfLabel label)

@@ -81,17 +81,17 @@ public static class Scenes
 		var smacks = new[] { Clip("smack1"), Clip("smack2") };
 		foreach (var part in parts)
 		{
-			var body = Add<smack>(part, thrower.fallGuyRoot);
-			typeof(smack).GetField("is_" + part).SetValue(body, true);
-			body.hit = hit;
-			body.smacks = smacks;
+			var piece = Add<smack>(part, thrower.fallGuyRoot);
+			typeof(smack).GetField("is_" + part).SetValue(piece, true);
+			piece.hit = hit;
+			piece.smacks = smacks;
 		}
-		var painManager = Add<Renderer>("Body", thrower.fallGuy);
-		painManager.tag = "PainManager";
-		painManager.materials = new Material[8];
+		var body = Add<Renderer>("Body", thrower.fallGuy);
+		body.tag = "PainManager";
+		body.materials = new Material[8];
 		for (int i = 0; i < 8; i++)
-			painManager.materials[i] = new Material();
-		painManager.gameObject.AddComponent<PainManager>();
+			body.materials[i] = new Material();
+		body.gameObject.AddComponent<PainManager>();
 
 		thrower.intro_Player = new GameObject("IntroGuyBody");
 		thrower.anim_Intro_Player = thrower.intro_Player.AddComponent<Animator>();
