@@ -14,6 +14,7 @@ public static class Host
 
 	public static void Main(string[] args)
 	{
+		PlayerPrefs.file = System.IO.Path.Combine(AppContext.BaseDirectory, "PlayerPrefs.txt");
 		Start(args.Length > 0 ? args[0] : null);
 		string line;
 		while (!Engine.quit && (line = Console.ReadLine()) != null)

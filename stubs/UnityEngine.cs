@@ -4,6 +4,7 @@
 // the frames.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 
 namespace UnityEngine
@@ -359,10 +360,35 @@ namespace UnityEngine
 		}
 	}
 
-	/// <summary>Kept in memory; a missing key reads 0 or "".</summary>
+	/// <summary>Kept in memory, and in a file when the host names one; a missing key reads 0 or "".</summary>
 	public static class PlayerPrefs
 	{
 		static Dictionary<string, object> values = new Dictionary<string, object>();
+		static string path;
+
+		/// <summary>Stand-in only: the file that keeps the prefs between runs, a pref a line
+		/// ("int" or "string", the key and the value, split by tabs). Naming it reads it.</summary>
+		public static string file
+		{
+			get { return path; }
+			set
+			{
+				path = value;
+				if (File.Exists(path))
+					foreach (var line in File.ReadAllLines(path))
+					{
+						var words = line.Split('\t', 3);
+						values[words[1]] = words[0] == "int" ? int.Parse(words[2]) : words[2];
+					}
+			}
+		}
+
+		/// <summary>Writes them all to the file on each change.</summary>
+		static void Save()
+		{
+			if (path != null)
+				File.WriteAllLines(path, values.Select(p => (p.Value is int ? "int" : "string") + "\t" + p.Key + "\t" + p.Value));
+		}
 
 		public static int GetInt(string key)
 		{
@@ -372,6 +398,7 @@ namespace UnityEngine
 		public static void SetInt(string key, int value)
 		{
 			values[key] = value;
+			Save();
 		}
 
 		public static string GetString(string key)
@@ -382,11 +409,13 @@ namespace UnityEngine
 		public static void SetString(string key, string value)
 		{
 			values[key] = value;
+			Save();
 		}
 
 		public static void DeleteAll()
 		{
 			values.Clear();
+			Save();
 		}
 	}
 
