@@ -128,5 +128,23 @@ public static class Host
 					state += ", value " + slider.Value.ToString("0", CultureInfo.InvariantCulture);
 				Console.WriteLine("  " + o.name + ": " + state);
 			}
+		foreach (var o in Engine.objects.Where(o => o.activeInHierarchy && o.GetComponent<dfControl>() == null))
+		{
+			var line = "  " + o.name + " at " + o.transform.position;
+			if (o.rigidbody != null)
+				line += ", velocity " + o.rigidbody.velocity + (o.rigidbody.isKinematic ? ", kinematic" : "");
+			var animator = o.GetComponent<Animator>();
+			if (animator != null && animator.triggers.Count > 0)
+				line += ", triggers " + string.Join(" ", animator.triggers);
+			var renderer = o.GetComponent<Renderer>();
+			if (renderer != null)
+				line += ", colours " + string.Join(" ", renderer.materials.Select(m => Colour(m.color)));
+			Console.WriteLine(line);
+		}
+	}
+
+	static string Colour(Color c)
+	{
+		return c.Equals(Color.white) ? "white" : c.Equals(Color.yellow) ? "yellow" : c.Equals(Color.red) ? "red" : c.ToString();
 	}
 }

@@ -102,6 +102,7 @@ public static class Scenes
 		Flag(fall, s);
 		fall.idle = true;
 		thrower.mainCam.AddComponent<follow>().target = thrower.fallGuyRoot.transform;
+		thrower.mainCam.transform.position = new Vector3(0, 5, 10);
 		thrower.mainCam.SetActive(false);
 		thrower.redGrid = new GameObject("redGrid");
 		thrower.redGrid.SetActive(false);
@@ -122,6 +123,7 @@ public static class Scenes
 		var car = Add<train>("car", cars.gameObject);
 		car.trainModel = car.transform;
 		car.isCar = true;
+		car.gameObject.AddComponent<Renderer>().materials = cars.carMats;
 		Add<Collider>("F1").tag = "F1";
 		Add<playSound>("f1Sound").f1Sound = Clip("f1");
 		Add<SimpleMove>("mover");

@@ -26,9 +26,10 @@ public class SceneryTests : Play
 		Assert.Equal(1, Get<dfPanel>("fadePanel").Opacity);
 		Assert.False(Obj("mover").activeSelf);
 
+		var z = Get<Transform>("mainCam").position.z;
 		Get<Transform>("fallGuyRoot").position = new Vector3(0, 0, -60);
 		Frame();
-		Assert.Equal(-5, Get<Transform>("mainCam").position.z, 3);
+		Assert.Equal(z + (-60 - z) / 12, Get<Transform>("mainCam").position.z, 3);
 
 		Do("wait 2");
 		Assert.InRange(Get<Transform>("car").position.x, -1, 0);
