@@ -422,16 +422,17 @@ public class ThrowScript : MonoBehaviour {
 
 
 	/// <summary>
-	/// Stops the first meter at its current value; the second meter moves only while fwdStop is
-	/// true.
+	/// Stops the first meter at its current value and starts the second, which moves only while
+	/// fwdStop is true; setFwd stops the second.
 	/// </summary>
 	public void setHeight () {
 		heightStop = true;
+		fwdStop = true;
 	}
 
 	public void setFwd () {
 		fwdStop = false;
-		heightStop = false;
+		heightStop = true;
 	}
 
 	public void jumper () {

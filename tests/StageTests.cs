@@ -6,7 +6,7 @@ using Xunit;
 public class StageTests : Play
 {
 	[Fact]
-	public void IdleAfterThreeSecondsThenSetHeightFreezesTheMeterAndJumperLaunches()
+	public void IdleAfterThreeSecondsThenSetHeightAndSetFwdFreezeTheMetersAndJumperLaunches()
 	{
 		Stage(1);
 		Do("wait 2.9");
@@ -19,11 +19,17 @@ public class StageTests : Play
 		Do("wait 1");
 		Assert.Equal(frozen, Thrower.fwdPower);
 		Assert.Equal(frozen, Get<dfSlider>("leftSlider").Value);
+		Assert.NotEqual(150f, Thrower.upPower);
+		Do("click setFwd");
+		float height = Thrower.upPower;
+		Do("wait 1");
+		Assert.Equal((frozen, height), (Thrower.fwdPower, Thrower.upPower));
+		Assert.Equal(height, Get<dfSlider>("upSlider").Value);
 		Do("click jumper");
 		Assert.True(Obj("fallGuy").activeSelf);
 		Assert.False(Obj("IntroGuyBody").activeSelf);
 		var velocity = Get<Rigidbody>("fallGuyRoot").velocity;
-		Assert.Equal((0f, 150f, -frozen), (velocity.x, velocity.y, velocity.z));
+		Assert.Equal((0f, height, -frozen), (velocity.x, velocity.y, velocity.z));
 		Assert.True(Get<stageManager>("GameManager").started);
 	}
 
