@@ -244,7 +244,7 @@ public class ThrowScript : MonoBehaviour {
 			if (currentLevel == 2) {
 				// Only a strictly higher score is saved; the fraction of pain is dropped, so 99.9
 				// stores 99.
-				if (pain > highScore) {
+				if ((int)pain > highScore) {
 					highScore = (int)pain;
 					PlayerPrefs.SetInt ("stageScore1", highScore);
 					HighScore_Counter.Text = highScore.ToString ();
@@ -252,7 +252,7 @@ public class ThrowScript : MonoBehaviour {
 				}
 			}
 			if (currentLevel == 3) {
-				if (pain > highScore) {
+				if ((int)pain > highScore) {
 					highScore = (int)pain;
 					PlayerPrefs.SetInt ("stageScore2", highScore);
 					HighScore_Counter.Text = highScore.ToString ();
@@ -260,7 +260,7 @@ public class ThrowScript : MonoBehaviour {
 				}
 			}
 			if (currentLevel == 4) {
-				if (pain > highScore) {
+				if ((int)pain > highScore) {
 					highScore = (int)pain;
 					PlayerPrefs.SetInt ("stageScore3", highScore);
 					HighScore_Counter.Text = highScore.ToString ();
@@ -268,7 +268,7 @@ public class ThrowScript : MonoBehaviour {
 				}
 			}
 			if (currentLevel == 5) {
-				if (pain > highScore) {
+				if ((int)pain > highScore) {
 					highScore = (int)pain;
 					PlayerPrefs.SetInt ("stageScore4", highScore);
 					HighScore_Counter.Text = highScore.ToString ();
@@ -276,7 +276,7 @@ public class ThrowScript : MonoBehaviour {
 				}
 			}
 			if (currentLevel == 6) {
-				if (pain > highScore) {
+				if ((int)pain > highScore) {
 					highScore = (int)pain;
 					PlayerPrefs.SetInt ("stageScore5", highScore);
 					HighScore_Counter.Text = highScore.ToString ();
@@ -284,7 +284,7 @@ public class ThrowScript : MonoBehaviour {
 				}
 			}
 			if (currentLevel == 7) {
-				if (pain > highScore) {
+				if ((int)pain > highScore) {
 					highScore = (int)pain;
 					PlayerPrefs.SetInt ("stageScore6", highScore);
 					HighScore_Counter.Text = highScore.ToString ();
@@ -292,7 +292,7 @@ public class ThrowScript : MonoBehaviour {
 				}
 			}
 			if (currentLevel == 8) {
-				if (pain > highScore) {
+				if ((int)pain > highScore) {
 					highScore = (int)pain;
 					PlayerPrefs.SetInt ("stageScore7", highScore);
 					HighScore_Counter.Text = highScore.ToString ();
@@ -300,7 +300,7 @@ public class ThrowScript : MonoBehaviour {
 				}
 			}
 			if (currentLevel == 9) {
-				if (pain > highScore) {
+				if ((int)pain > highScore) {
 					highScore = (int)pain;
 					PlayerPrefs.SetInt ("stageScore8", highScore);
 					HighScore_Counter.Text = highScore.ToString ();
@@ -308,7 +308,7 @@ public class ThrowScript : MonoBehaviour {
 				}
 			}
 			if (currentLevel == 10) {
-				if (pain > highScore) {
+				if ((int)pain > highScore) {
 					highScore = (int)pain;
 					PlayerPrefs.SetInt ("stageScore9", highScore);
 					HighScore_Counter.Text = highScore.ToString ();
@@ -316,7 +316,7 @@ public class ThrowScript : MonoBehaviour {
 				}
 			}
 			if (currentLevel == 11) {
-				if (pain > highScore) {
+				if ((int)pain > highScore) {
 					highScore = (int)pain;
 					PlayerPrefs.SetInt ("stageScore10", highScore);
 					HighScore_Counter.Text = highScore.ToString ();
@@ -324,7 +324,7 @@ public class ThrowScript : MonoBehaviour {
 				}
 			}
 			if (currentLevel == 12) {
-				if (pain > highScore) {
+				if ((int)pain > highScore) {
 					highScore = (int)pain;
 					PlayerPrefs.SetInt ("stageScore11", highScore);
 					HighScore_Counter.Text = highScore.ToString ();
@@ -332,7 +332,7 @@ public class ThrowScript : MonoBehaviour {
 				}
 			}
 			if (currentLevel == 13) {
-				if (pain > highScore) {
+				if ((int)pain > highScore) {
 					highScore = (int)pain;
 					PlayerPrefs.SetInt ("stageScore12", highScore);
 					HighScore_Counter.Text = highScore.ToString ();
@@ -340,7 +340,7 @@ public class ThrowScript : MonoBehaviour {
 				}
 			}
 			if (currentLevel == 14) {
-				if (pain > highScore) {
+				if ((int)pain > highScore) {
 					highScore = (int)pain;
 					PlayerPrefs.SetInt ("stageScore13", highScore);
 					HighScore_Counter.Text = highScore.ToString ();
@@ -348,7 +348,7 @@ public class ThrowScript : MonoBehaviour {
 				}
 			}
 			if (currentLevel == 15) {
-				if (pain > highScore) {
+				if ((int)pain > highScore) {
 					highScore = (int)pain;
 					PlayerPrefs.SetInt ("stageScore14", highScore);
 					HighScore_Counter.Text = highScore.ToString ();
@@ -356,7 +356,7 @@ public class ThrowScript : MonoBehaviour {
 				}
 			}
 			if (currentLevel == 16) {
-				if (pain > highScore) {
+				if ((int)pain > highScore) {
 					highScore = (int)pain;
 					PlayerPrefs.SetInt ("stageScore15", highScore);
 					HighScore_Counter.Text = highScore.ToString ();
@@ -364,7 +364,7 @@ public class ThrowScript : MonoBehaviour {
 				}
 			}
 			if (currentLevel == 17) {
-				if (pain > highScore) {
+				if ((int)pain > highScore) {
 					highScore = (int)pain;
 					PlayerPrefs.SetInt ("stageScore16", highScore);
 					HighScore_Counter.Text = highScore.ToString ();
@@ -372,7 +372,7 @@ public class ThrowScript : MonoBehaviour {
 				}
 			}
 			if (currentLevel == 18) {
-				if (pain > highScore) {
+				if ((int)pain > highScore) {
 					highScore = (int)pain;
 					PlayerPrefs.SetInt ("stageScore17", highScore);
 					HighScore_Counter.Text = highScore.ToString ();
@@ -380,7 +380,7 @@ public class ThrowScript : MonoBehaviour {
 				}
 			}
 			if (currentLevel == 19) {
-				if (pain > highScore) {
+				if ((int)pain > highScore) {
 					highScore = (int)pain;
 					PlayerPrefs.SetInt ("stageScore18", highScore);
 					HighScore_Counter.Text = highScore.ToString ();
@@ -388,7 +388,7 @@ public class ThrowScript : MonoBehaviour {
 				}
 			}
 			if (currentLevel == 20) {
-				if (pain > highScore) {
+				if ((int)pain > highScore) {
 					highScore = (int)pain;
 					PlayerPrefs.SetInt ("stageScore19", highScore);
 					HighScore_Counter.Text = highScore.ToString ();
@@ -396,7 +396,7 @@ public class ThrowScript : MonoBehaviour {
 				}
 			}
 			if (currentLevel == 21) {
-				if (pain > highScore) {
+				if ((int)pain > highScore) {
 					highScore = (int)pain;
 					PlayerPrefs.SetInt ("stageScore20", highScore);
 					HighScore_Counter.Text = highScore.ToString ();
